@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms.Design;
 using System.ComponentModel;
 using System.Drawing.Design;
-using EFlowV9.WF_SDK;
 using System.Windows.Forms;
 
 namespace FlowPainter

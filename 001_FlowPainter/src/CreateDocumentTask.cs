@@ -4,7 +4,6 @@ using System.Reflection;
 using FlowPainter;
 using System.ComponentModel;
 using System.Drawing.Design;
-using EFlowV9.WF_SDK;
 
 namespace FlowPainter
 {
@@ -38,9 +37,9 @@ namespace FlowPainter
         }
         [DescriptionAttribute("")]
         [EditorAttribute(typeof(WorkflowAttributeToValueUITypeEditor), typeof(UITypeEditor))]
-        public ALRARO.EflowCustomTask.RC.Value Description
+        public Value Description
         {
-            get { return (ALRARO.EflowCustomTask.RC.Value)TaskAttributes["Description"]; }
+            get { return (Value)TaskAttributes["Description"]; }
             set { TaskAttributes["Description"] = value; }
         }
         /// <summary>
@@ -61,16 +60,16 @@ namespace FlowPainter
         }
         [EditorAttribute(typeof(WorkflowAttributeToValueUITypeEditor), typeof(UITypeEditor))]
         [DescriptionAttribute("")]
-        public ALRARO.EflowCustomTask.RC.Value TemplatePath
+        public Value TemplatePath
         {
-            get { return (ALRARO.EflowCustomTask.RC.Value)TaskAttributes["TemplatePath"]; }
+            get { return (Value)TaskAttributes["TemplatePath"]; }
             set { TaskAttributes["TemplatePath"] = value; }
         }
         [DescriptionAttribute("")]
         [EditorAttribute(typeof(WorkflowAttributeToValueUITypeEditor), typeof(UITypeEditor))]
-        public ALRARO.EflowCustomTask.RC.Value OutputPath
+        public Value OutputPath
         {
-            get { return (ALRARO.EflowCustomTask.RC.Value)TaskAttributes["OutputPath"]; }
+            get { return (Value)TaskAttributes["OutputPath"]; }
             set { TaskAttributes["OutputPath"] = value; }
         }
         public bool Attach

@@ -1,9 +1,5 @@
 using System;
 using FlowPainter;
-using EFlowV9.WorkflowBuilder.Painter;
-using words = EFlowV9.WF_SDK.Words;
-using EFlowV9.WF_SDK;
-using favorite = EFlowV9.WorkflowBuilder.Painter.Favorites;
 using System.Xml;
 using System.ComponentModel;
 using System.Drawing.Design;

@@ -169,7 +169,7 @@ namespace FlowPainter
 				}
 				else
 				{
-					TaskAttributes["RoleName"]="";
+					TaskAttributes["RoleName"]=new PrimitiveValue();
 				}
 			}
 		}

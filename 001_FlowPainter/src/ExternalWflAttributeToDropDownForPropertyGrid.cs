@@ -22,6 +22,10 @@ namespace FlowPainter
 		{
 			InitializeComponent();
 			_editorService=editorService;
+			// The list is shown inside the control: a list that pops up outside the drop-down
+			// closes the drop-down under Mono before the pick is made.
+			DropDownStyle=ComboBoxStyle.Simple;
+			Height=120;
 		}
 
 		/// <summary>

@@ -23,10 +23,8 @@ namespace FlowPainter
 										  IWindowsFormsEditorService ) );
 				if ( service != null ) 
 				{
-					// The PropertyGrid is reached through the service's Parent property by
-					// reflection, and its selected object must be a CreateExternalWorkflowTask.
-					PropertyGrid propGrid=(PropertyGrid)service.GetType().GetProperty("Parent").GetValue(service,null);
-					CreateExternalWorkflowTask ecTask = (CreateExternalWorkflowTask)propGrid.SelectedObject;
+					// The edited object must be a CreateExternalWorkflowTask.
+					CreateExternalWorkflowTask ecTask = (CreateExternalWorkflowTask)context.Instance;
 					string svrName = ecTask.Server;
 					string wfl = ecTask.Workflow;
 

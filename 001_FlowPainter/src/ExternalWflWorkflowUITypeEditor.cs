@@ -20,12 +20,9 @@ namespace FlowPainter
 					IWindowsFormsEditorService ) );
 				if ( service != null ) 
 				{
-					// The hosting PropertyGrid is reached by reading the editor service's Parent
-					// property through reflection; a host without that property fails here.
-					PropertyGrid propGrid=(PropertyGrid)service.GetType().GetProperty("Parent").GetValue(service,null);
-					// The grid's selected object must be a CreateExternalWorkflowTask, and its
-					// Server picks the remote server.
-					CreateExternalWorkflowTask ecTask = (CreateExternalWorkflowTask)propGrid.SelectedObject;
+					// The edited object must be a CreateExternalWorkflowTask, and its Server picks
+					// the remote server.
+					CreateExternalWorkflowTask ecTask = (CreateExternalWorkflowTask)context.Instance;
 					string svrName = ecTask.Server;
 
 					//get the corresponding remote server info
@@ -38,10 +35,13 @@ namespace FlowPainter
 							break;
 						}
 					}
-					// When no configured server matches the description, the shared workflow list
-					// is cleared, so the drop-down shows only the current value, if any.
+					// The shared workflow list takes the matching server's workflows; when no
+					// configured server matches the description, it is cleared, so the drop-down
+					// shows only the current value, if any.
 					if (rs==null)
 						GlobalVars.workflows=null;
+					else
+						GlobalVars.workflows=rs.Workflows;
 					ExternalWflAttributeToDropDownForPropertyGrid ctl =
 						new ExternalWflAttributeToDropDownForPropertyGrid( service, GlobalVars.workflows );
 

@@ -1,3 +1,5 @@
+using System.Collections;
+
 namespace FlowPainter
 {
 	/// <summary>
@@ -8,9 +10,24 @@ namespace FlowPainter
 		internal static string[] remoteServers;
 		internal static string[] workflows;
 		internal static string[] maps; 
+		// The current workflow's attributes (AttributeValue), kept by the main window.
+		internal static ArrayList attributes=new ArrayList();
 	
 		public GlobalVars()
 		{
+		}
+
+		/// <summary>
+		/// The workflow's attribute of that name, or null.
+		/// </summary>
+		internal static AttributeValue FindAttribute(string name)
+		{
+			foreach (AttributeValue attribute in attributes)
+			{
+				if (attribute.ToString()==name)
+					return attribute;
+			}
+			return null;
 		}
 
 	}

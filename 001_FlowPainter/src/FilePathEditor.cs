@@ -1,0 +1,46 @@
+using System;
+using System.Windows.Forms;
+
+namespace FlowPainter
+{
+	/// <summary>
+	/// Asks for a file path, typed or picked with Browse.
+	/// </summary>
+	internal class FilePathEditor:EditorDialog
+	{
+		private TextBox _path;
+
+		public FilePathEditor(string path):base("File Path")
+		{
+			_path=AddTextBox("File path:",path,false);
+			Button browse=new Button();
+			browse.Text="Browse...";
+			browse.Click+=new EventHandler(browse_Click);
+			Buttons.Controls.Add(browse);
+		}
+
+		public string FilePath
+		{
+			get
+			{
+				return _path.Text;
+			}
+		}
+
+		public bool Cancelled
+		{
+			get
+			{
+				return DialogResult!=DialogResult.OK;
+			}
+		}
+
+		private void browse_Click(object sender,EventArgs e)
+		{
+			OpenFileDialog dialog=new OpenFileDialog();
+			dialog.FileName=_path.Text;
+			if (dialog.ShowDialog(this)==DialogResult.OK)
+				_path.Text=dialog.FileName;
+		}
+	}
+}
