@@ -16,6 +16,7 @@ namespace FlowPainter
 			_fileName=AddTextBox("File name:","",false);
 			_assemblyName=AddTextBox("Assembly name:","",false);
 			_className=AddTextBox("Class name:","",false);
+			ClientSize=new System.Drawing.Size(480,130);
 		}
 
 		/// <summary>

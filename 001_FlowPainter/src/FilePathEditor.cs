@@ -13,6 +13,7 @@ namespace FlowPainter
 		public FilePathEditor(string path):base("File Path")
 		{
 			_path=AddTextBox("File path:",path,false);
+			ClientSize=new System.Drawing.Size(480,80);
 			Button browse=new Button();
 			browse.Text="Browse...";
 			browse.Click+=new EventHandler(browse_Click);
