@@ -26,16 +26,8 @@ namespace FlowPainter
 			_grid.PropertyValueChanged+=new PropertyValueChangedEventHandler(grid_PropertyValueChanged);
 			AddField("Pairs:",_list,true);
 			AddField("Selected:",_grid,true);
-			Buttons.Controls.Add(NewButton("Remove",new EventHandler(remove_Click)));
-			Buttons.Controls.Add(NewButton("Add",new EventHandler(add_Click)));
-		}
-
-		private static Button NewButton(string text,EventHandler click)
-		{
-			Button button=new Button();
-			button.Text=text;
-			button.Click+=click;
-			return button;
+			AddButton("Remove",new EventHandler(remove_Click));
+			AddButton("Add",new EventHandler(add_Click));
 		}
 
 		private void add_Click(object sender,EventArgs e)

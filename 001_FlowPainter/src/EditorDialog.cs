@@ -10,7 +10,7 @@ namespace FlowPainter
 	internal class EditorDialog:Form
 	{
 		private TableLayoutPanel _fields=new TableLayoutPanel();
-		protected FlowLayoutPanel Buttons=new FlowLayoutPanel();
+		private FlowLayoutPanel _buttons=new FlowLayoutPanel();
 
 		public EditorDialog(string title)
 		{
@@ -26,22 +26,22 @@ namespace FlowPainter
 			_fields.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
 			_fields.ColumnStyles.Add(new ColumnStyle(SizeType.Percent,100));
 
-			Buttons.Dock=DockStyle.Bottom;
-			Buttons.AutoSize=true;
-			Buttons.FlowDirection=FlowDirection.RightToLeft;
+			_buttons.Dock=DockStyle.Bottom;
+			_buttons.AutoSize=true;
+			_buttons.FlowDirection=FlowDirection.RightToLeft;
 			Button cancel=new Button();
 			cancel.Text="Cancel";
 			cancel.DialogResult=DialogResult.Cancel;
 			Button ok=new Button();
 			ok.Text="OK";
 			ok.DialogResult=DialogResult.OK;
-			Buttons.Controls.Add(cancel);
-			Buttons.Controls.Add(ok);
+			_buttons.Controls.Add(cancel);
+			_buttons.Controls.Add(ok);
 			AcceptButton=ok;
 			CancelButton=cancel;
 
 			Controls.Add(_fields);
-			Controls.Add(Buttons);
+			Controls.Add(_buttons);
 		}
 
 		/// <summary>
@@ -69,6 +69,17 @@ namespace FlowPainter
 				box.ScrollBars=ScrollBars.Both;
 			AddField(label,box,multiline);
 			return box;
+		}
+
+		/// <summary>
+		/// Adds a button beside OK and Cancel.
+		/// </summary>
+		protected void AddButton(string text,System.EventHandler click)
+		{
+			Button button=new Button();
+			button.Text=text;
+			button.Click+=click;
+			_buttons.Controls.Add(button);
 		}
 
 		protected virtual void Apply()

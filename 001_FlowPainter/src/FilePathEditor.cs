@@ -14,10 +14,7 @@ namespace FlowPainter
 		{
 			_path=AddTextBox("File path:",path,false);
 			ClientSize=new System.Drawing.Size(480,80);
-			Button browse=new Button();
-			browse.Text="Browse...";
-			browse.Click+=new EventHandler(browse_Click);
-			Buttons.Controls.Add(browse);
+			AddButton("Browse...",new EventHandler(browse_Click));
 		}
 
 		public string FilePath
