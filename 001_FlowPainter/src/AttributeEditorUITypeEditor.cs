@@ -23,6 +23,7 @@ namespace FlowPainter
                     // comes through when the value is not a FileDocumentAttributes.
                     AttributeList f = new AttributeList(ref AttList);
                     f.ShowDialog();
+                    f.Dispose();
                     // Whatever the dialog left in AttList is returned, so closing the dialog
                     // without changes still hands back the current list.
                     Value = AttList;

@@ -29,6 +29,7 @@ namespace FlowPainter
 					// The dialog takes obj by reference, but the value returned is read back from
 					// the task's DataMapper afterwards, not from obj.
 					es.ShowDialog(ref obj);
+					es.Dispose();
 					Value=ecTask.DataMapper;
 				}
 			} 

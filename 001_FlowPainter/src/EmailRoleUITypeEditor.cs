@@ -29,6 +29,7 @@ namespace FlowPainter
 					// Whatever is selected when the drop-down closes becomes the value, even when
 					// nothing was changed.
 					Value=ctl.SelectedItem;
+					ctl.Dispose();
 				}
 			} 
 			return Value;

@@ -29,6 +29,7 @@ namespace FlowPainter
 					es.ShowDialog();
 					text.Subject=es.Subject;
 					text.Text=es.EmailText;
+					es.Dispose();
 					// Assigning through _task.Text is what stores the subject and body, because
 					// the Text getter returns a fresh copy.
 					_task.Text=text;

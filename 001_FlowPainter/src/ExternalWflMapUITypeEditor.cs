@@ -43,6 +43,7 @@ namespace FlowPainter
 					// The text is returned, so a typed map name that is not in the list is
 					// accepted too.
 					value = ctl.Text.ToString();
+					ctl.Dispose();
 
 				}
 			} 

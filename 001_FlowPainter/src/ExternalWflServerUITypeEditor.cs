@@ -53,6 +53,7 @@ namespace FlowPainter
 					// The text is returned rather than the selected item, so a typed value is
 					// accepted as well.
 					value = ctl.Text.ToString();
+					ctl.Dispose();
 
 				}
 			} 

@@ -55,6 +55,7 @@ namespace FlowPainter
 					service.DropDownControl( ctl );
 
 					value = ctl.Text.ToString();
+					ctl.Dispose();
 
 				}
 			} 

@@ -19,14 +19,15 @@ namespace FlowPainter
 					IWindowsFormsEditorService ) );
 				if ( service != null ) 
 				{
-					// Value must be non-null, since its string form seeds the dialog.
-					FilePathEditor frmFilePath = new FilePathEditor(Value.ToString());
+					// An unset value seeds the dialog with an empty path.
+					FilePathEditor frmFilePath = new FilePathEditor(Convert.ToString(Value));
 					frmFilePath.ShowDialog();
 					// On cancel the old value is returned unchanged.
 					if (!frmFilePath.Cancelled)
 					{
 						Value = frmFilePath.FilePath;
 					}
+					frmFilePath.Dispose();
 				}
 			} 
 			return Value;

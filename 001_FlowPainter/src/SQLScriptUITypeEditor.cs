@@ -48,6 +48,7 @@ namespace FlowPainter
                     SQLScriptEditor se = new SQLScriptEditor(st.Script);
 
                     se.ShowDialog();
+                    se.Dispose();
 
 
 

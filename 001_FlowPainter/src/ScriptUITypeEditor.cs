@@ -48,6 +48,7 @@ namespace FlowPainter
                     ScriptEditor se = new ScriptEditor(st);
 
                     se.ShowDialog();
+                    se.Dispose();
 
 
 

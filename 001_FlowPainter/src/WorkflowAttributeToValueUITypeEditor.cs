@@ -37,6 +37,7 @@ namespace FlowPainter
 						literal.Result = ctl.Text;
 						value = literal;
 					}
+					ctl.Dispose();
 				}
 			} 
 			return value;

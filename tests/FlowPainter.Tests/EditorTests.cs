@@ -90,6 +90,29 @@ namespace FlowPainter.Tests
 		}
 
 		[Fact]
+		public void FilePathEditorSetsAFirstPath()
+		{
+			EventHandler type=(sender,e)=>
+			{
+				foreach (FilePathEditor dialog in Application.OpenForms.OfType<FilePathEditor>().ToList())
+				{
+					dialog.Controls[0].Controls.OfType<TextBox>().First().Text=@"C:\Letters\Offer.doc";
+					dialog.DialogResult=DialogResult.OK;
+				}
+			};
+			Application.Idle+=type;
+			TestEditorService service=new TestEditorService(new CreateDocumentTask(),null);
+			try
+			{
+				Assert.Equal(@"C:\Letters\Offer.doc",new FileDocumentFilePathUITypeEditor().EditValue(service,service,null));
+			}
+			finally
+			{
+				Application.Idle-=type;
+			}
+		}
+
+		[Fact]
 		public void RoleSelectorGivesThePickedRole()
 		{
 			TestEditorService service=new TestEditorService(new EmailTask(),c=>((ListBox)c).SelectedIndex=2);
