@@ -23,7 +23,7 @@ namespace FlowPainter
             PrimitiveValue v = new PrimitiveValue();
             // DocType is stored as the enum's integer, so Word is 0 and PDF is 1; the enum order
             // must not change.
-            v.Result = (Convert.ToInt32(DocTypeEnum.Word));
+            v.Result = Convert.ToInt32(DocTypeEnum.Word);
             TaskAttributes.Add("DocType", v);
             // These start as null, so the property getters return null until a value is set in the
             // designer.

@@ -25,8 +25,6 @@ namespace FlowPainter
 				{
 					// The edited object must be a CreateExternalWorkflowTask.
 					CreateExternalWorkflowTask ecTask = (CreateExternalWorkflowTask)context.Instance;
-					string svrName = ecTask.Server;
-					string wfl = ecTask.Workflow;
 
 					ExternalWflAttributeToDropDownForPropertyGrid ctl =
 						new ExternalWflAttributeToDropDownForPropertyGrid( service, GlobalVars.maps );
@@ -42,7 +40,7 @@ namespace FlowPainter
 
 					// The text is returned, so a typed map name that is not in the list is
 					// accepted too.
-					value = ctl.Text.ToString();
+					value = ctl.Text;
 					ctl.Dispose();
 
 				}

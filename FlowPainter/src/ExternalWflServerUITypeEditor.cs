@@ -52,7 +52,7 @@ namespace FlowPainter
 
 					// The text is returned rather than the selected item, so a typed value is
 					// accepted as well.
-					value = ctl.Text.ToString();
+					value = ctl.Text;
 					ctl.Dispose();
 
 				}

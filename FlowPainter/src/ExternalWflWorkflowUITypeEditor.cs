@@ -54,7 +54,7 @@ namespace FlowPainter
 
 					service.DropDownControl( ctl );
 
-					value = ctl.Text.ToString();
+					value = ctl.Text;
 					ctl.Dispose();
 
 				}

@@ -71,8 +71,8 @@ namespace FlowPainter
             TaskAttributes["Database"] = _script.Database;
             TaskAttributes["User"] = _script.User;
             TaskAttributes["Password"] = _script.Password;
-            ((Value)(PrimitiveValue)TaskAttributes["ConnectionString"]).Result = _script.ConnectionString;
-            ((Value)(PrimitiveValue)TaskAttributes["Script"]).Result = _script.Script;
+            ((PrimitiveValue)TaskAttributes["ConnectionString"]).Result = _script.ConnectionString;
+            ((PrimitiveValue)TaskAttributes["Script"]).Result = _script.Script;
         }
         protected override string AssemblyName
         {
